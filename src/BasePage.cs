@@ -1,0 +1,11 @@
+using System.Web.UI;
+
+namespace LORVETRO
+{
+    /// <summary>
+    /// The base class of the site's pages.
+    /// </summary>
+    public class BasePage : Page
+    {
+    }
+}
