@@ -378,7 +378,7 @@ namespace LORVETRO
             {
                 Error += @"Entered Quantity not in multiple of market lot";
             }
-            if (Convert.ToInt32(txtQuantity) > Convert.ToInt32(strOrigPos))
+            if (txtQuantity != string.Empty && Convert.ToInt32(txtQuantity) > Convert.ToInt32(strOrigPos))
             {
                 if (strBuyOrSell.Trim() == ((int)Constants.EnumOrderWay.BUY).ToString())
                 {
@@ -406,7 +406,7 @@ namespace LORVETRO
             }
             if (Error.Length != 0)
             {
-                cvPosCon.IsValid = false;
+                args.IsValid = false;
                 cvPosCon.ErrorMessage = Error;
                 return;
             }
@@ -420,6 +420,8 @@ namespace LORVETRO
         /// <param name="e">The <see cref="System.EventArgs"/> instance containing the event data.</param>
         protected void imgSubmit_Click(object sender, EventArgs e)
         {
+            if (!Page.IsValid)
+                return;
             User objLoggedInUser = SessionManager.GetLoggedinUser;
             strProdType = drpToProduct.SelectedValue.ToString();
             strSourceProdType = drpFromProduct.SelectedValue.ToString();
