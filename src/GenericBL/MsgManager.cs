@@ -10,12 +10,7 @@ namespace LORVETRO.GenericBL
     {
         public static string GetMsgCodeValue(string msgCode)
         {
-            foreach (string line in File.ReadAllLines(Path.Combine(HttpRuntime.AppDomainAppPath, "App_Data", "Messages.txt")))
-            {
-                if (line.StartsWith(msgCode + "="))
-                    return line.Substring(msgCode.Length + 1);
-            }
-            return string.Empty;
+            return CommonMethods.FindValue(File.ReadAllLines(Path.Combine(HttpRuntime.AppDomainAppPath, "App_Data", "Messages.txt")), msgCode);
         }
     }
 }
