@@ -321,13 +321,17 @@ namespace LORVETRO
                 {
                     divConv.InnerText = "Position Conversion";
                 }
-                ListItem item = new ListItem();
-                item.Text = sourceProdName;
-                item.Value = sourceProdValue;
-                drpFromProduct.Items.Add(item);
-                drpFromProduct.Enabled = false;
-                BindProductType(sourceProdName);
-                divConv.InnerText = "Position Conversion";
+                if (!IsPostBack)
+                {
+                    ListItem item = new ListItem();
+                    item.Text = sourceProdName;
+                    item.Value = sourceProdValue;
+                    drpFromProduct.Items.Add(item);
+                    drpFromProduct.Enabled = false;
+                    BindProductType(sourceProdName);
+                }
+                if (divConv.InnerText.Length == 0)
+                    divConv.InnerText = "Position Conversion";
             }
         }
         
@@ -370,15 +374,20 @@ namespace LORVETRO
 
             string txtQuantity = hidPosQty.Value.Trim();
             string Error = string.Empty;
+            bool isNumber = int.TryParse(txtQuantity, out _);
             if (txtQuantity == string.Empty)
             {
                 Error += @"Quantity cannot be blank";
             }
-            if (iMktLot > 0 && txtQuantity != string.Empty && Convert.ToInt32(txtQuantity) % iMktLot != 0)
+            else if (!isNumber)
+            {
+                Error += @"Entered Quantity not a valid number";
+            }
+            if (iMktLot > 0 && isNumber && Convert.ToInt32(txtQuantity) % iMktLot != 0)
             {
                 Error += @"Entered Quantity not in multiple of market lot";
             }
-            if (txtQuantity != string.Empty && Convert.ToInt32(txtQuantity) > Convert.ToInt32(strOrigPos))
+            if (isNumber && Convert.ToInt32(txtQuantity) > Convert.ToInt32(strOrigPos))
             {
                 if (strBuyOrSell.Trim() == ((int)Constants.EnumOrderWay.BUY).ToString())
                 {
