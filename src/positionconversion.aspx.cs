@@ -88,7 +88,7 @@ namespace LORVETRO
         {
             passwordCaption = ConfigManager.ECIPHER_PASSWORD_CAPTION;
             hpGenerateCipher.Text = ConfigManager.GENERATE_CIPHER_CAPTION;
-            lblAuthMsg.Text = strOtpMsg.ToString();
+            lblAuthMsg.Text = strOtpMsg;
             btnAuth.Text = ConfigManager.AUTHENTICATE_BUTTON_CAPTION;
             PopulateParameters();
             this.strCSS = Utility.IncludeCSS("Info");
@@ -122,13 +122,13 @@ namespace LORVETRO
             {
                 if (Request.QueryString["posQty"] != null)
                 {
-                    prodTypes = Request.QueryString["posQty"].ToString();
+                    prodTypes = Request.QueryString["posQty"];
                     strOrigPos = prodTypes;
                     txtQty.Text = prodTypes;
                 }
                 if (Request.QueryString["scripDet"] != null)
                 {
-                    strScripDet = Request.QueryString["scripDet"].ToString();
+                    strScripDet = Request.QueryString["scripDet"];
                     scripDetail = strScripDet.Split("|".ToCharArray());
                     scripdesc = CommonMethods.FindValue(scripDetail, QueryField.SCRIPDESC.GetHashCode().ToString());
                     _iMktSegID = mktSegId = Convert.ToInt32(CommonMethods.FindValue(scripDetail, QueryField.MKTSEGMENTID.GetHashCode().ToString()));
@@ -144,15 +144,15 @@ namespace LORVETRO
                 }
                 if (Request.QueryString["prodType"] != null)
                 {
-                    strProdType = Request.QueryString["prodType"].ToString();
+                    strProdType = Request.QueryString["prodType"];
                 }
                 if (Request.QueryString["buySell"] != null)
                 {
-                    strBuyOrSell = Request.QueryString["buySell"].ToString();
+                    strBuyOrSell = Request.QueryString["buySell"];
                 }
                 if (Request.QueryString["MktLot"] != null)
                 {
-                    iMktLot = Convert.ToInt32(Request.QueryString["MktLot"].ToString());
+                    iMktLot = Convert.ToInt32(Request.QueryString["MktLot"]);
                 }
             }
             string sourceProdName = string.Empty;
@@ -391,7 +391,7 @@ namespace LORVETRO
             {
                 if (strBuyOrSell.Trim() == ((int)Constants.EnumOrderWay.BUY).ToString())
                 {
-                    if (strProdType.Trim() == ("PT").ToString())
+                    if (strProdType.Trim() == "PT")
                     {
                         Error = Error + @"Quantity cannot be greater than " + HttpUtility.HtmlEncode(strOrigPos);
                     }
@@ -432,8 +432,8 @@ namespace LORVETRO
             if (!Page.IsValid)
                 return;
             User objLoggedInUser = SessionManager.GetLoggedinUser;
-            strProdType = drpToProduct.SelectedValue.ToString();
-            strSourceProdType = drpFromProduct.SelectedValue.ToString();
+            strProdType = drpToProduct.SelectedValue;
+            strSourceProdType = drpFromProduct.SelectedValue;
             int errCode = GatewayManager.SendPosConvRequest(strScripDet, objLoggedInUser.UserCode, hidPosQty.Value.Trim(), strProdType, strBuyOrSell, objLoggedInUser.UserId, objLoggedInUser.UserInfo.OCTransactionDBConString, objLoggedInUser.UserInfo.OCMsmqpath, objLoggedInUser.OCToken, strSourceProdType);
             if (errCode == 0)
             {
