@@ -103,7 +103,7 @@ namespace LORVETRO
         /// </summary>
         private void PopulateParameters()
         {
-            string prodTypes = string.Empty;
+            string posQty = string.Empty;
             string scripdesc = string.Empty;
             string[] scripDetail = null;
             int mktSegId = 0;
@@ -122,9 +122,9 @@ namespace LORVETRO
             {
                 if (Request.QueryString["posQty"] != null)
                 {
-                    prodTypes = Request.QueryString["posQty"];
-                    strOrigPos = prodTypes;
-                    txtQty.Text = prodTypes;
+                    posQty = Request.QueryString["posQty"];
+                    strOrigPos = posQty;
+                    txtQty.Text = posQty;
                 }
                 if (Request.QueryString["scripDet"] != null)
                 {
